@@ -3,6 +3,7 @@ namespace ROPLib.Example {
     using System.Collections;
     using System.ComponentModel;
     using System.IO;
+    using System.Linq;
     using System.Xml.Serialization;
     using XTreeInterfaces;
     
@@ -45,11 +46,7 @@ namespace ROPLib.Example {
                 }
                 Console.WriteLine(indent + "  [" + property.Category + "] " + property.Name + " = " + property.GetValue(node));
                 if (property.Converter.GetStandardValuesSupported()) {
-                    var values = new System.Collections.Generic.List<string>();
-                    foreach (var value in property.Converter.GetStandardValues()) {
-                        values.Add(Convert.ToString(value));
-                    }
-                    Console.WriteLine(indent + "    drop-down: " + string.Join(", ", values));
+                    Console.WriteLine(indent + "    drop-down: " + string.Join(", ", property.Converter.GetStandardValues().Cast<object>()));
                 }
             }
             if (node is Relationship relationship) {

@@ -116,7 +116,7 @@ namespace ROPLib.Tests {
         
         [Fact]
         public void RelationshipLabelsFollowItsTextsAndCardinality() {
-            var relationship = BuildModel().RelationshipsContainer[0].Relationships[0];
+            var relationship = new Relationship { AtoBRelationship = "borrows", BtoARelationship = "is borrowed by" };
             Assert.Equal("borrows /<br> is borrowed by", relationship.Label);
             Assert.Equal(new[] { "1 0,1", "1 1", "1 n", "m n" }, System.Enum.GetValues<CardinalityEnum>().Select(cardinality => {
                 relationship.AtoBCardinality = cardinality;
